@@ -143,9 +143,9 @@ public class OpponentInfos : MonoBehaviour
         // Stops every blink, cooldown and card throw on this component. Stopped coroutines leave
         // whatever colour they last set, so the three panels are then forced back to idle.
         StopAllCoroutines();
-        opponents[getTarget(placeInRoom.Left)].Player.GetComponent<Image>().color = ColorIdle;
-        opponents[getTarget(placeInRoom.Top)].Player.GetComponent<Image>().color = ColorIdle;
-        opponents[getTarget(placeInRoom.Right)].Player.GetComponent<Image>().color = ColorIdle;
+        opponents[target.left].Player.GetComponent<Image>().color = ColorIdle;
+        opponents[target.top].Player.GetComponent<Image>().color = ColorIdle;
+        opponents[target.right].Player.GetComponent<Image>().color = ColorIdle;
     }
 
     public void sendWinningCards(placeInRoom place)
