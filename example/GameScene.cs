@@ -9,12 +9,11 @@ using UnityEngine.Video;
 /// </summary>
 public class GameScene
 {
-    public const int slotsPerHand = 5;
+    private const int slotsPerHand = 5;
     public GameObject[] pages = new GameObject[3];
     public PageSwitcher pageSwitcher;
     public Dropdown dropdown;
     public lvlManager lvl;
-    public Game game;
     public VideoPlayer videoPlayer;
     public AllHandManager hands;
     public OpponentInfos opponentInfos;
@@ -35,7 +34,7 @@ public class GameScene
         nationality.AddComponent<Nationality>();
 
         GameObject gameObject = new GameObject("game") { tag = "game" };
-        game = gameObject.AddComponent<Game>();
+        gameObject.AddComponent<Game>();
         hands = gameObject.AddComponent<AllHandManager>();
         hands.leftHand = Hand("left");
         hands.topHand = Hand("top");
@@ -46,7 +45,7 @@ public class GameScene
         video.AddComponent<VideoPlayerManager>().videoPlayer = videoPlayer;
 
         lvl = new GameObject("lvlManager").AddComponent<lvlManager>();
-        lvl.game = game;
+        lvl.game = gameObject.GetComponent<Game>();
         lvl.panel_Game = new GameObject("panel_Game");
         lvl.wheel = new GameObject("wheel");
         lvl.wheelIG = new GameObject("wheelIG").AddComponent<Image>();

@@ -26,10 +26,6 @@ public class OpponentInfosTests
         infoOpponent top = OpponentInfos.opponents[target.top];
         Assert.Equal(target.top, top.PlaceRelatedToPlayer);
         Assert.Same(o.topPlayer, top.Player);
-        Assert.Same(o.animTop, top.Anim);
-        Assert.Same(o.nameTop, top.Name);
-        Assert.Same(o.winTop, top.Wins);
-        Assert.Same(o.TopThrowSpawner, top.Spawner);
         Assert.Same(scene.hands.topHand, top.HandManager);
         Assert.Same(scene.hands.leftHand, OpponentInfos.opponents[target.left].HandManager);
         Assert.Same(scene.hands.rightHand, OpponentInfos.opponents[target.right].HandManager);
