@@ -63,8 +63,9 @@ public static class Program
         Panels($"{Host.time}s later");
         o.StopBlink(placeInRoom.Bot);
         o.vulnerablePlayerOff(placeInRoom.Top);
-        Host.Advance(gVars.infoLvls[SelfProfile.lvl].maxInvincibleTime);
-        Panels($"blink stopped, Top off, {Host.time}s later");
+        o.vulnerablePlayerOff(placeInRoom.Right);
+        Host.Advance(gVars.blinkInterval * 2);
+        Panels($"blink stopped, Top and Right (cooling) off, {Host.time}s later");
         o.sendWinningCards(placeInRoom.Top);
         o.spawnThrower(placeInRoom.Left);
         Host.Advance(1);

@@ -40,6 +40,12 @@ public class OpponentInfos : MonoBehaviour
         {target.right, false },
         {target.top, false }
     };
+    /// <summary>
+    /// The cooldown and blink coroutines last started for each opponent, so that
+    /// vulnerablePlayerOff stops the very ones that run.
+    /// </summary>
+    private Dictionary<target, IEnumerator> cooldowns = new Dictionary<target, IEnumerator>();
+    private Dictionary<target, IEnumerator> blinks = new Dictionary<target, IEnumerator>();
 
     public static Dictionary<target,infoOpponent> opponents { get => Opponents; set => Opponents = value; }
 
@@ -130,9 +136,15 @@ public class OpponentInfos : MonoBehaviour
         if (t != target.none)
         {
             opponents[t].IsVulnerable = true;
-            StopCoroutine(Cooldown(place));
+            if (cooldowns.TryGetValue(t, out IEnumerator cooldown))
+            {
+                StopCoroutine(cooldown);
+            }
             StopBlink(place);
-            StopCoroutine(blinkCoroutine(t));
+            if (blinks.TryGetValue(t, out IEnumerator blink))
+            {
+                StopCoroutine(blink);
+            }
             opponents[t].Player.GetComponent<Image>().color = ColorIdle;
 
         }
@@ -216,12 +228,12 @@ public class OpponentInfos : MonoBehaviour
             // Ids beyond the number of card slots in that hand are ignored.
             if (i < ennemyHandManager.handCards.Count)
             {
-                Image cardSprite = ennemyHandManager.handCards[i].GetComponent<Cardp>().associedCard.GetComponent<Image>();
-                int cardId = ennemyHand[i];
-                // An id with no sprite disables the card image, which hides that card.
-                SpriteManager.setSprite(cardSprite, cardId);
                 if (ennemyHandManager.handCards[i].GetComponent<Cardp>().associedCard != null)
                 {
+                    Image cardSprite = ennemyHandManager.handCards[i].GetComponent<Cardp>().associedCard.GetComponent<Image>();
+                    int cardId = ennemyHand[i];
+                    // An id with no sprite disables the card image, which hides that card.
+                    SpriteManager.setSprite(cardSprite, cardId);
                     ennemyHandManager.handCards[i].GetComponent<Cardp>().associedCard.setPosAtCardp();
                 }
             }
@@ -285,7 +297,8 @@ public class OpponentInfos : MonoBehaviour
         if (actualTarget != ntarget)
         {
             blinkList[ntarget] = true;
-            StartCoroutine(blinkCoroutine(ntarget));
+            blinks[ntarget] = blinkCoroutine(ntarget);
+            StartCoroutine(blinks[ntarget]);
         }
     }
 
@@ -302,7 +315,8 @@ public class OpponentInfos : MonoBehaviour
 
     public void StartCooldown(placeInRoom place)
     {
-        StartCoroutine(Cooldown(place));
+        cooldowns[getTarget(place)] = Cooldown(place);
+        StartCoroutine(cooldowns[getTarget(place)]);
     }
 
     public void ResetColor(placeInRoom place)

@@ -54,5 +54,10 @@ public class CardTests
         scene.opponentInfos.setEnnemyHand(new byte[] { 5 }, target.none);
         Assert.Equal(3, cards[0].idCard);
         Assert.All(new[] { scene.hands.leftHand, scene.hands.rightHand }, hand => Assert.Equal(0, hand.handCards[0].GetComponent<Cardp>().associedCard.idCard));
+
+        // A slot with no card is passed over and the next slot is still drawn.
+        scene.hands.topHand.handCards[0].GetComponent<Cardp>().associedCard = null;
+        scene.opponentInfos.setEnnemyHand(new byte[] { 5, 6 }, target.top);
+        Assert.Equal(6, cards[1].idCard);
     }
 }

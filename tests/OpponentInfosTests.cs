@@ -83,6 +83,17 @@ public class OpponentInfosTests
         Assert.Equal(new[] { idle, idle, idle }, Colours(scene));
         Host.Advance(gVars.blinkInterval * 3);
         Assert.Equal(new[] { idle, idle, idle }, Colours(scene));
+
+        // vulnerablePlayerOff stops the cooldown and the blink that run, so neither colours the
+        // panel again, and a blink started anew keeps to its own beat.
+        o.StartCooldown(placeInRoom.Left);
+        o.vulnerablePlayerOff(placeInRoom.Left);
+        o.StartBlink(placeInRoom.Right);
+        Host.Advance(gVars.blinkInterval / 2);
+        o.vulnerablePlayerOff(placeInRoom.Right);
+        o.StartBlink(placeInRoom.Right);
+        Host.Advance(gVars.blinkInterval * 1.5);
+        Assert.Equal(new[] { idle, idle, idle }, Colours(scene));
     }
 
     [Fact]
