@@ -315,8 +315,9 @@ public class OpponentInfos : MonoBehaviour
 
     public void StartCooldown(placeInRoom place)
     {
-        cooldowns[getTarget(place)] = Cooldown(place);
-        StartCoroutine(cooldowns[getTarget(place)]);
+        target t = getTarget(place);
+        cooldowns[t] = Cooldown(place);
+        StartCoroutine(cooldowns[t]);
     }
 
     public void ResetColor(placeInRoom place)
