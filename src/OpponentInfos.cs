@@ -16,7 +16,7 @@ public class OpponentInfos : MonoBehaviour
     /// Static and rebuilt in every Start, so the static handToUi works without an instance, but
     /// only after some OpponentInfos has started.
     /// </summary>
-    private static Dictionary<GlobalsTF.target, infoOpponent> Opponents;
+    private static Dictionary<target, infoOpponent> Opponents;
     public static target actualTarget = target.none;
     public static OpponentInfos instance;
     public Text winLeft, winRight, winTop, nameLeft, nameRight, nameTop;
