@@ -215,14 +215,12 @@ public class OpponentInfos : MonoBehaviour
 
     public static void handToUi(target place)
     {
-        HandManager ennemyHandManager = new HandManager();
-        GameObject.FindGameObjectWithTag("game").GetComponent<AllHandManager>();
         // Positions with no opponent, such as target.none, draw nothing.
         if (!opponents.ContainsKey(place))
         {
             return;
         }
-        ennemyHandManager = opponents[place].HandManager;
+        HandManager ennemyHandManager = opponents[place].HandManager;
         for (int i = 0; i < ennemyHand.Count; i++)
         {
             // Ids beyond the number of card slots in that hand are ignored.
@@ -252,12 +250,11 @@ public class OpponentInfos : MonoBehaviour
     /// </summary>
     public void setNames(infoRoomMessage message)
     {
-        Dictionary<placeInRoom, string> places = new Dictionary<placeInRoom, string>();
-        places.Add(placeInRoom.Bot, message.bot);
-        places.Add(placeInRoom.Left, message.left);
-        places.Add(placeInRoom.Right, message.right);
-        places.Add(placeInRoom.Top, message.top);
-        Dictionary<placeInRoom, string> placeNames = places;
+        Dictionary<placeInRoom, string> placeNames = new Dictionary<placeInRoom, string>();
+        placeNames.Add(placeInRoom.Bot, message.bot);
+        placeNames.Add(placeInRoom.Left, message.left);
+        placeNames.Add(placeInRoom.Right, message.right);
+        placeNames.Add(placeInRoom.Top, message.top);
 
         opponents[target.left].Name.text = placeNames[getPos(target.left)];
         opponents[target.top].Name.text = placeNames[getPos(target.top)];
